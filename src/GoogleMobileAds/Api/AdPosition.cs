@@ -1,0 +1,16 @@
+#define MONO
+
+using GoogleMobileAds.Common;
+
+namespace GoogleMobileAds.Api
+{
+    public enum AdPosition
+    {
+        Top,
+        Bottom,
+        TopLeft,
+        TopRight,
+        BottomLeft,
+        BottomRight
+    }
+}

@@ -1,0 +1,17 @@
+namespace GoogleMobileAds.Api
+{
+    public interface IInAppPurchaseHandler
+    {
+        void OnInAppPurchaseFinished(IInAppPurchaseResult result);
+
+        bool IsValidPurchase(string sku);
+
+        string AndroidPublicKey { get; }
+    }
+
+    public interface IInAppPurchaseResult
+    {
+        string ProductId { get; }
+        void FinishPurchase();
+    }
+}

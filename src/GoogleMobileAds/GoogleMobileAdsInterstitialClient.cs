@@ -1,0 +1,7 @@
+#define MONO
+
+namespace GoogleMobileAds {
+  using GoogleMobileAds.Api;
+
+  using GoogleMobileAds.Common;
+}
