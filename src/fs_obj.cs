@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class fs_obj : MonoBehaviour {
+	public GameObject m_obj;
+}
