@@ -20,8 +20,7 @@ public class jian2 : MonoBehaviour {
 		if (m_rigidbody.velocity.x != 0.0f) {
 			if (m_rigidbody.velocity.y != 0.0f && m_bAngle) {
 				
-				Vector3 vector3 = m_rigidbody.velocity;
-				float angle = Mathf.Atan2 (vector3.y, vector3.x) * Mathf.Rad2Deg;
+				float angle = Mathf.Atan2 (m_rigidbody.velocity.y, m_rigidbody.velocity.x) * Mathf.Rad2Deg;
 				m_objFs.GetComponent<RectTransform> ().rotation = Quaternion.AngleAxis (angle, Vector3.forward);
 			}
 		}
@@ -32,36 +31,36 @@ public class jian2 : MonoBehaviour {
 		if (coll.gameObject.name.Contains ("di_mian")) {
 			DestroyObject(m_objFs);
 		} else if (coll.collider.name.Contains ("player_")) {
-			string[] strPath = coll.collider.name.Split('_');
-			if("1" == strPath[1])
+			string[] strParts = coll.collider.name.Split('_');
+			if("1" == strParts[1])
 			{
 				if(false == m_obj[0].GetComponent<warning>().custom_set_obj(m_objFs)){
 					return;
 				}
 				m_obj[0].SetActive(true);
 			}
-			else if("2" == strPath[1])
+			else if("2" == strParts[1])
 			{
 				if(false == m_obj[1].GetComponent<warning>().custom_set_obj(m_objFs)){
 					return;
 				}
 				m_obj[1].SetActive(true);
 			}
-			else if("3" == strPath[1])
+			else if("3" == strParts[1])
 			{
 				if(false == m_obj[2].GetComponent<warning>().custom_set_obj(m_objFs)){
 					return;
 				}
 				m_obj[2].SetActive(true);
 			}
-			else if("4" == strPath[1])
+			else if("4" == strParts[1])
 			{
 				if(false == m_obj[3].GetComponent<warning>().custom_set_obj(m_objFs)){
 					return;
 				}
 				m_obj[3].SetActive(true);
 			}
-			else if("5" == strPath[1])
+			else if("5" == strParts[1])
 			{
 				if(false == m_obj[4].GetComponent<warning>().custom_set_obj(m_objFs)){
 					return;
@@ -86,7 +85,7 @@ public class jian2 : MonoBehaviour {
 		m_Collider2D = m_objFs.GetComponent<BoxCollider2D> ();
 		m_rigidbody = m_objFs.GetComponent<Rigidbody2D> ();
 
-		m_objFs.gameObject.SetActive (true);
+		m_objFs.SetActive (true);
 		m_rigidbody.AddForce (transform.right * fSpeed);
 	}
 }

@@ -44,7 +44,6 @@ namespace UnityEngine {
 		public string name;
 		public Transform transform;
 		public bool activeSelf { get; private set; } = true;
-		public GameObject gameObject { get { return this; } }
 
 		public GameObject (string name) {
 			this.name = name;
