@@ -14,9 +14,7 @@ public class player_28 : MonoBehaviour {
 
 	void OnCollisionEnter2D( Collision2D coll )
 	{
-		RectTransform pos = this.GetComponent<RectTransform> ();
-		
-		pos.rotation = Quaternion.AngleAxis (0.0f, Vector3.zero);
+		this.GetComponent<RectTransform> ().rotation = Quaternion.AngleAxis (0.0f, Vector3.zero);
 		m_rigidbody.AddForce (transform.up * Random.Range(900, 2200));
 	}
 }
