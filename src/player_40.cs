@@ -13,20 +13,20 @@ public class player_40 : MonoBehaviour {
 	}
 
 	void Update () {
-		Vector2 ds = rtf.anchoredPosition;
+		Vector2 pos = rtf.anchoredPosition;
 		if (m_bLeft2Right) {
-			ds.x += Time.deltaTime * m_ispeed;
-			if (ds.x >= m_imax) {
-				ds.x = m_imin;
+			pos.x += Time.deltaTime * m_ispeed;
+			if (pos.x >= m_imax) {
+				pos.x = m_imin;
 				m_ispeed = Random.Range(80, 200);
 			}
 		} else {
-			ds.x -= Time.deltaTime * m_ispeed;
-			if (ds.x <= m_imin) {
-				ds.x = m_imax;
+			pos.x -= Time.deltaTime * m_ispeed;
+			if (pos.x <= m_imin) {
+				pos.x = m_imax;
 				m_ispeed = Random.Range(80, 200);
 			}
 		}
-		rtf.anchoredPosition = ds;
+		rtf.anchoredPosition = pos;
 	}
 }
