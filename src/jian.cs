@@ -22,7 +22,7 @@ public class jian : MonoBehaviour {
 
 	private Rigidbody2D m_bodyLast = null;
 	private float m_ftime = 0.4f;
-	private bool m_bk = false;
+	private bool m_bAtRest = false;
 	private bool bStartCheck = false;
 
 	public Text m_EndTitle;
@@ -56,13 +56,13 @@ public class jian : MonoBehaviour {
 				try{
 					if(m_bodyLast.velocity == Vector2.zero)
 					{
-						if(m_bk)
+						if(m_bAtRest)
 						{
 							win_or_lose();
 						}
 						else
 						{
-							m_bk = true;
+							m_bAtRest = true;
 						}
 					}
 				}
